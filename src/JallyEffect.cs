@@ -1,0 +1,27 @@
+using UnityEngine;
+
+/// <summary>
+/// Loops a bouncing squash-and-stretch from the starting scale. For example, scale (1,1) with the
+/// defaults swings to (0.85,1.2) and back every 3 s.
+/// </summary>
+public class JallyEffect : MonoBehaviour {
+
+	public float RotateEffectZ;
+	public float ScaleEffectX=-0.15f;
+	public float ScaleEffectY=0.2f;
+	public float time=3f;
+
+
+	// Use this for initialization
+	void Start () {
+		iTween.ScaleTo(this.gameObject, iTween.Hash("x", this.gameObject.transform.localScale.x+ScaleEffectX, "y",  this.gameObject.transform.localScale.y+ScaleEffectY, "time", time, "easeType",iTween.EaseType.easeInOutBounce,  "looptype",iTween.LoopType.pingPong));
+		// The rotation target is based on localScale.z, not the current rotation.
+		iTween.RotateTo(this.gameObject, iTween.Hash("z", this.gameObject.transform.localScale.z+RotateEffectZ, "time", time, "easeType",iTween.EaseType.easeInOutBack,  "looptype",iTween.LoopType.pingPong));
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+}
