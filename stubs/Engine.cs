@@ -186,13 +186,10 @@ namespace UnityEngine {
 			}
 		}
 
+		// As in the engine, pointer and trigger messages reach disabled behaviours too.
 		static void Send (GameObject go, string message, params object[] args) {
 			if (go) {
-				foreach (MonoBehaviour b in go.components.OfType<MonoBehaviour> ().ToArray ()) {
-					if (b.enabled && !b.destroyed) {
-						Call (b, message, args);
-					}
-				}
+				go.Send (message, args);
 			}
 		}
 

@@ -160,21 +160,26 @@ namespace UnityEngine {
 		}
 
 		public void SendMessage (string methodName) {
-			Send (methodName);
+			SendMessage (methodName, new object[0]);
 		}
 
 		public void SendMessage (string methodName, object value) {
-			Send (methodName, value);
+			SendMessage (methodName, new [] { value });
 		}
 
-		void Send (string methodName, params object[] args) {
+		void SendMessage (string methodName, object[] args) {
+			if (!Send (methodName, args)) {
+				Console.WriteLine ("SendMessage " + methodName + " has no receiver!");
+			}
+		}
+
+		// Calls the method on every behaviour that has it, enabled or not; false when none has.
+		internal bool Send (string methodName, object[] args) {
 			bool received = false;
 			foreach (MonoBehaviour b in components.OfType<MonoBehaviour> ().ToArray ()) {
 				received |= Engine.Call (b, methodName, args);
 			}
-			if (!received) {
-				Console.WriteLine ("SendMessage " + methodName + " has no receiver!");
-			}
+			return received;
 		}
 
 		public static GameObject Find (string name) {

@@ -10,11 +10,11 @@ public class tk2dButton : MonoBehaviour {
 	bool pressed;
 
 	void OnMouseDown () {
-		pressed = true;
+		pressed = enabled;
 	}
 
 	void OnMouseUp () {
-		if (pressed && targetObject) {
+		if (pressed && enabled && targetObject) {
 			targetObject.SendMessage (messageName);
 		}
 		pressed = false;

@@ -1,0 +1,42 @@
+using UnityEngine;
+using Xunit;
+
+public class DragTests : Host {
+
+	static Drag Item (string name, float x, GameObject parent) {
+		GameObject item = Engine.Make (name, x, 0, typeof (SpriteRenderer), typeof (Drag));
+		item.transform.parent = parent.transform;
+		item.GetComponent<Drag> ().drag_objects = parent;
+		item.GetComponent<SpriteRenderer> ().sortingOrder = 3;
+		return item.GetComponent<Drag> ();
+	}
+
+	// Job 13: a press lifts the item and locks its siblings, it follows the pointer, and the
+	// release puts it back, shrinks its shadow and unlocks the siblings.
+	[Fact]
+	public void APlainDragLiftsFollowsAndComesBack () {
+		GameObject items = Engine.Make ("items", 0, 0);
+		Item ("flour", -2, items);
+		Item ("oil", 0, items);
+		Item ("spatula", 2, items);
+		Engine.Make ("flour_shadow", -2, -1);
+		Engine.Press (-2, 0);
+		Assert.Equal (100, At ("flour").GetComponent<SpriteRenderer> ().sortingOrder);
+		Assert.False (At ("oil").GetComponent<BoxCollider> ().enabled);
+		Assert.False (At ("spatula").GetComponent<BoxCollider> ().enabled);
+		Engine.Move (-1.5f, 2);
+		Assert.Equal (new Vector3 (-1.5f, 2, 0), At ("flour").position);
+		Engine.Release ();
+		Assert.Equal (new Vector3 (-2, 0, 0), At ("flour").position);
+		Assert.Equal (3, At ("flour").GetComponent<SpriteRenderer> ().sortingOrder);
+		Assert.True (At ("oil").GetComponent<BoxCollider> ().enabled);
+		Engine.Run (1);
+		Assert.Equal (new Vector3 (0, 0, 1), At ("flour_shadow").localScale);
+
+		Engine.Press (2, 0);
+		Engine.Move (9, -5);
+		Assert.Equal (new Vector3 (2.03f, -0.8f, 0), At ("spatula").position);
+		Engine.Release ();
+		Assert.Equal (new Vector3 (2, 0, 0), At ("spatula").position);
+	}
+}
