@@ -15,6 +15,14 @@ public static class Program {
 		return button.gameObject;
 	}
 
+	// A Drag_Latest item that snaps to its place once dragged into the area.
+	public static Drag_Latest Draggable (string name, float x, float y, GameObject area, GameObject place) {
+		Drag_Latest drag = Engine.Make (name, x, y, typeof (SpriteRenderer), typeof (Drag_Latest)).GetComponent<Drag_Latest> ();
+		drag.Rects = new [] { area };
+		drag.fixed_position = place;
+		return drag;
+	}
+
 	// 1_Scene: the menu script and its rocking Play button.
 	public static GameObject Menu () {
 		GameObject menu = Engine.Make ("menu", 0, 0, typeof (Main_script));
@@ -33,9 +41,7 @@ public static class Program {
 			GameObject place = Engine.Make (Ingredients [i] + "_place", i * 0.4f - 0.8f, -1.2f, typeof (SpriteRenderer));
 			place.transform.localScale = new Vector3 (0.6f, 0.6f, 1);
 			place.GetComponent<SpriteRenderer> ().sortingOrder = 5 + i;
-			Drag_Latest drag = Engine.Make (Ingredients [i], i * 1.2f - 2.4f, 2, typeof (SpriteRenderer), typeof (Drag_Latest)).GetComponent<Drag_Latest> ();
-			drag.Rects = new [] { area };
-			drag.fixed_position = place;
+			Draggable (Ingredients [i], i * 1.2f - 2.4f, 2, area, place);
 		}
 		Engine.Make ("Yeyy", 0, 0, typeof (AudioSource));
 		Engine.Make ("stars", 0, 0, typeof (ParticleSystem));

@@ -15,6 +15,25 @@ public abstract class Host {
 		GameManager.Instance.fst_Scne = 0;
 	}
 
+	// Scene objects that the scripts show, play or move, each hidden and still at first.
+	protected static void Props (params string[] names) {
+		foreach (string name in names) {
+			GameObject go = Engine.Make (name, 0, 0, typeof (SpriteRenderer), typeof (Animator), typeof (AudioSource), typeof (ParticleSystem));
+			go.GetComponent<SpriteRenderer> ().enabled = false;
+			go.GetComponent<Animator> ().enabled = false;
+		}
+	}
+
+	protected static bool Shown (string name) {
+		return GameObject.Find (name).GetComponent<SpriteRenderer> ().enabled;
+	}
+
+	// Its animation, particles or sound is on.
+	protected static bool Playing (string name) {
+		GameObject go = GameObject.Find (name);
+		return go.GetComponent<Animator> ().enabled || go.GetComponent<ParticleSystem> ().isPlaying || go.GetComponent<AudioSource> ().isPlaying;
+	}
+
 	protected static Transform At (string name) {
 		return GameObject.Find (name).transform;
 	}
