@@ -24,6 +24,14 @@ public abstract class Host {
 		}
 	}
 
+	// A Drag_Latest item that snaps to its place in the area and sends the message to the receiver.
+	protected static Drag_Latest Snapper (string name, float x, float y, GameObject area, GameObject place, GameObject receiver, string message) {
+		Drag_Latest drag = Program.Draggable (name, x, y, area, place);
+		drag.sendMssage_object = receiver;
+		drag.sendmessagne_name = message;
+		return drag;
+	}
+
 	protected static bool Shown (string name) {
 		return GameObject.Find (name).GetComponent<SpriteRenderer> ().enabled;
 	}

@@ -21,12 +21,10 @@ public class KneadingTests : Host {
 		string[] layers = { "water_layer", "flour_layer", "sooji_layer", "oil_layer" };
 		float[,] grown = { { 1, 1 }, { 1.21f, 1 }, { 1.15f, 1 }, { 0.83f, 0.91f } };
 		for (int i = 0; i < 5; i++) {
-			Drag_Latest drag = Program.Draggable (names [i], i * 1.5f - 3, 2, area, area);
+			Drag_Latest drag = Snapper (names [i], i * 1.5f - 3, 2, area, area, bowl, messages [i]);
 			drag.transform.parent = items.transform;
 			drag.already_parent = items;
 			drag.temp = bowl;
-			drag.sendMssage_object = bowl;
-			drag.sendmessagne_name = messages [i];
 		}
 		for (int i = 0; i < 5; i++) {
 			DragTo (names [i], 0, -2);

@@ -15,9 +15,7 @@ public class RollingTests : Host {
 		Props ("bowel", "glow", "piece_pos", "flour_anim", "flour_for_cutting", "6", "hit", "indication22", "stars", "Yeyy", "btn_next", "btn_back", "piece_object");
 		GameObject board = Engine.Make ("board", -4, 3, typeof (SpriteRenderer));
 		GameObject griddle = Engine.Make ("griddle", -8, -3, typeof (SpriteRenderer));
-		Drag_Latest piece = Program.Draggable ("piece_1", 4, 0, board, board);
-		piece.sendMssage_object = scene;
-		piece.sendmessagne_name = "piece_func";
+		Snapper ("piece_1", 4, 0, board, board, scene, "piece_func");
 		Engine.Make ("roller", 3, 3, typeof (SpriteRenderer), typeof (Drag_Latest)).GetComponent<BoxCollider2D> ().enabled = false;
 		GameObject tools = Engine.Make ("tools", 0, 0);
 		GameObject outlines = Engine.Make ("outlines", 0, 0);
