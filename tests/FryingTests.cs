@@ -76,7 +76,6 @@ public class FryingTests : Host {
 		Assert.False (Playing ("Yeyy"));
 		Engine.Run (3);
 		Assert.True (Playing ("Yeyy"));
-		Assert.Equal (2.74f, At ("btn_next").position.x, 4);
-		Assert.Equal (-2.74f, At ("btn_back").position.x, 4);
+		AssertButtonsIn ();
 	}
 }

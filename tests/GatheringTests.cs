@@ -29,7 +29,6 @@ public class GatheringTests : Host {
 		Engine.Run (0.1f);
 		Assert.True (At ("stars").GetComponent<ParticleSystem> ().isPlaying);
 		Engine.Run (1);
-		Assert.Equal (2.74f, At ("btn_next").position.x, 4);
-		Assert.Equal (-2.74f, At ("btn_back").position.x, 4);
+		AssertButtonsIn ();
 	}
 }

@@ -42,6 +42,12 @@ public abstract class Host {
 		return go.GetComponent<Animator> ().enabled || go.GetComponent<ParticleSystem> ().isPlaying || go.GetComponent<AudioSource> ().isPlaying;
 	}
 
+	// The next and back buttons have slid in.
+	protected static void AssertButtonsIn () {
+		Assert.Equal (2.74f, At ("btn_next").position.x, 4);
+		Assert.Equal (-2.74f, At ("btn_back").position.x, 4);
+	}
+
 	protected static Transform At (string name) {
 		return GameObject.Find (name).transform;
 	}

@@ -49,7 +49,6 @@ public class KneadingTests : Host {
 		Engine.Run (2);
 		Assert.Equal (6.74f, At ("blender").position.x, 4);
 		Assert.True (Playing ("Yeyy") && Playing ("stars"));
-		Assert.Equal (2.74f, At ("btn_next").position.x, 4);
-		Assert.Equal (-2.74f, At ("btn_back").position.x, 4);
+		AssertButtonsIn ();
 	}
 }

@@ -68,7 +68,6 @@ public class RollingTests : Host {
 		Assert.Equal (-8, At ("collider_1_pos").position.x, 4);
 		Assert.True (Playing ("stars") && Playing ("Yeyy"));
 		Engine.Run (1);
-		Assert.Equal (2.74f, At ("btn_next").position.x, 4);
-		Assert.Equal (-2.74f, At ("btn_back").position.x, 4);
+		AssertButtonsIn ();
 	}
 }

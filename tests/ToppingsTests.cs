@@ -46,7 +46,6 @@ public class ToppingsTests : Host {
 		Engine.Run (3);
 		Assert.Equal (6, At ("spoon").position.x, 4);
 		Assert.True (Playing ("stars") && Playing ("Yeyy"));
-		Assert.Equal (2.74f, At ("btn_next").position.x, 4);
-		Assert.Equal (-2.74f, At ("btn_back").position.x, 4);
+		AssertButtonsIn ();
 	}
 }
