@@ -40,3 +40,38 @@ public class DragTests : Host {
 		Assert.Equal (new Vector3 (2, 0, 0), At ("spatula").position);
 	}
 }
+
+public class DragLatestTests : Host {
+
+	// A Drag_Latest pressed moves under temp, locks the others, swaps its sprite and pops its
+	// shadow; held on the area's very edge it does not snap, and the release undoes the press.
+	[Fact]
+	public void AReleaseOutsideTheAreaUndoesThePress () {
+		GameObject items = Engine.Make ("items", 0, 0);
+		GameObject temp = Engine.Make ("temp", 0, 0);
+		GameObject area = Engine.Make ("area", 0, -2, typeof (SpriteRenderer));
+		Program.Draggable ("other", 2, 2, area, area).transform.parent = items.transform;
+		Drag_Latest item = Program.Draggable ("item", -2, 2, area, area);
+		item.transform.parent = items.transform;
+		item.temp = temp;
+		item.already_parent = items;
+		item.folder_name = "tools";
+		item.onMouseDownSprite = "down";
+		item.onMouseUpSprite = "up";
+		item.popup_shadow = Engine.Make ("popup", 0, 0);
+		Engine.Press (-2, 2);
+		Assert.Equal (temp.transform, item.transform.parent);
+		Assert.False (At ("other").GetComponent<BoxCollider2D> ().enabled);
+		Assert.Equal ("tools/down", item.GetComponent<SpriteRenderer> ().sprite.name);
+		Assert.Equal (1, GameManager.Instance.fst_Scne);
+		Engine.Move (0.5f, -2);
+		Assert.NotNull (item.GetComponent<Drag_Latest> ());
+		Engine.Release ();
+		Assert.Equal (new Vector3 (-2, 2, 0), item.transform.position);
+		Assert.Equal (items.transform, item.transform.parent);
+		Assert.True (At ("other").GetComponent<BoxCollider2D> ().enabled);
+		Assert.Equal ("tools/up", item.GetComponent<SpriteRenderer> ().sprite.name);
+		Assert.Equal (Vector3.zero, At ("popup").localScale);
+		Assert.Equal (0, Drag_Latest.counter_objects);
+	}
+}
