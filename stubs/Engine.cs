@@ -90,7 +90,7 @@ namespace UnityEngine {
 			time += seconds;
 			frameCount++;
 			foreach (MonoBehaviour b in Live ()) {
-				if (!b.started && b.enabled && !b.destroyed) {
+				if (!b.started && b.enabled) {
 					b.started = true;
 					Call (b, "Start");
 				}
@@ -98,7 +98,7 @@ namespace UnityEngine {
 			Pointer ();
 			Triggers ();
 			foreach (MonoBehaviour b in Live ()) {
-				if (b.started && b.enabled && !b.destroyed) {
+				if (b.started && b.enabled) {
 					Call (b, "Update");
 				}
 			}
