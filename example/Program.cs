@@ -23,6 +23,14 @@ public static class Program {
 		return drag;
 	}
 
+	// Presses the object, drags it to (x, y) and lets go.
+	public static void DragTo (string name, float x, float y) {
+		Transform item = GameObject.Find (name).transform;
+		Engine.Press (item.position.x, item.position.y);
+		Engine.Move (x, y);
+		Engine.Release ();
+	}
+
 	// 1_Scene: the menu script and its rocking Play button.
 	public static GameObject Menu () {
 		GameObject menu = Engine.Make ("menu", 0, 0, typeof (Main_script));
@@ -56,10 +64,8 @@ public static class Program {
 		Console.WriteLine ("Play clicked: " + Engine.Scene + " loaded");
 		Gathering ();
 		foreach (string name in Ingredients) {
+			DragTo (name, 0, -1);
 			Transform item = GameObject.Find (name).transform;
-			Engine.Press (item.position.x, item.position.y);
-			Engine.Move (0, -1);
-			Engine.Release ();
 			Console.WriteLine (name + " snapped at " + item.position + ", scale " + item.localScale);
 		}
 		Engine.Run (2.5f);

@@ -1,5 +1,6 @@
 // The host's part in the tests: each test starts from an empty engine and plays its scene as a
 // player would. The engine's state is static, so the tests run one at a time.
+global using static Program;
 using UnityEngine;
 using Xunit;
 
@@ -54,13 +55,6 @@ public abstract class Host {
 
 	protected static void Click (string name) {
 		Engine.Press (At (name).position.x, At (name).position.y);
-		Engine.Release ();
-	}
-
-	// Presses the object, drags it to (x, y) and lets go.
-	protected static void DragTo (string name, float x, float y) {
-		Engine.Press (At (name).position.x, At (name).position.y);
-		Engine.Move (x, y);
 		Engine.Release ();
 	}
 }
