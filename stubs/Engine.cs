@@ -216,12 +216,13 @@ namespace UnityEngine {
 		// Two colliders of the same kind whose boxes begin to overlap each tell the other's object.
 		static void Triggers () {
 			Behaviour[] all = Colliders ();
+			Bounds[] boxes = all.Select (c => Box (c.gameObject)).ToArray ();
 			var now = new HashSet<(Behaviour, Behaviour)> ();
 			var entered = new List<(Behaviour, Behaviour)> ();
 			for (int i = 0; i < all.Length; i++) {
 				for (int j = i + 1; j < all.Length; j++) {
 					Behaviour a = all [i], b = all [j];
-					if (a.gameObject != b.gameObject && (a is Collider) == (b is Collider) && Box (a.gameObject).Overlaps (Box (b.gameObject))) {
+					if (a.gameObject != b.gameObject && (a is Collider) == (b is Collider) && boxes [i].Overlaps (boxes [j])) {
 						now.Add ((a, b));
 						if (!touching.Contains ((a, b))) {
 							entered.Add ((a, b));
