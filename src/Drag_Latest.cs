@@ -74,6 +74,8 @@ public class Drag_Latest : MonoBehaviour {
 
 	public bool Eating_Scene;
 	public static int counter_objects = 0;
+	// Set on the snap; from then on the mouse handlers do nothing.
+	bool is_fixed;
 
 	void Start () {
 
@@ -91,6 +93,9 @@ public class Drag_Latest : MonoBehaviour {
 	}
 	void OnMouseDown()
 	{
+		if (is_fixed) {
+			return;
+		}
 
 		// Keeps the grab point under the pointer. For example, with the object at (1,2) and the
 		// pointer at (1.5,2.5), offset is (-0.5,-0.5), so the object does not jump to centre on
@@ -185,6 +190,9 @@ public class Drag_Latest : MonoBehaviour {
 	}
 	void OnMouseDrag()
 	{
+		if (is_fixed) {
+			return;
+		}
 
 		curScreenPoint = new Vector3(Input.mousePosition.x, Input.mousePosition.y,screenPoint.z);
 		curPosition = Camera.main.ScreenToWorldPoint (curScreenPoint) + offset;
@@ -234,15 +242,18 @@ public class Drag_Latest : MonoBehaviour {
 							if (Arrow) {
 								Arrow.GetComponent<SpriteRenderer> ().color = new Color (1, 1, 1, 0);
 							}
-							// Destroy is deferred, so the rest of this block still runs. From the
-							// next frame no mouse events reach this component, so OnMouseUp will
-							// not send the item back.
+							// From the snap on, the mouse handlers return at once, so OnMouseUp
+							// will not send the item back. The component is destroyed here, or
+							// by the cleanup when one is due, so that its Invoke still runs.
 							if (fixed_position) {
 								gameObject.transform.position = fixed_position.transform.position;
 								gameObject.transform.localRotation = fixed_position.transform.localRotation;
 								gameObject.transform.localScale = fixed_position.transform.localScale;
 								gameObject.GetComponent<SpriteRenderer> ().sortingOrder = fixed_position.GetComponent<SpriteRenderer> ().sortingOrder;
-								Destroy (gameObject.GetComponent<Drag_Latest> ());
+								is_fixed = true;
+								if (!sendMssage_object) {
+									Destroy (gameObject.GetComponent<Drag_Latest> ());
+								}
 								// Static, so it counts snaps across all draggable items.
 								counter_objects++;
 
@@ -289,10 +300,13 @@ public class Drag_Latest : MonoBehaviour {
 		}
 	}
 	/// <summary>
-	/// Reached only while this component still exists, meaning the item was not snapped.
+	/// Does nothing once the item has snapped.
 	/// </summary>
 	public void OnMouseUp()
 	{
+		if (is_fixed) {
+			return;
+		}
 		Cursor.visible = true;
 		gameObject.transform.position = setPosOnUP;
 		gameObject.GetComponent<SpriteRenderer> ().sortingOrder = GameManager.Instance.is_old_layer;
@@ -370,8 +384,8 @@ public class Drag_Latest : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Post-snap cleanup. It mirrors OnMouseUp but leaves the item in place. Arrow must be set
-	/// whenever arrowSelf_position is.
+	/// Post-snap cleanup. It mirrors OnMouseUp but leaves the item in place, then removes this
+	/// component. Arrow must be set whenever arrowSelf_position is.
 	/// </summary>
 	public void Functionality_Off(){
 
@@ -408,6 +422,7 @@ public class Drag_Latest : MonoBehaviour {
 			Where_To_Tool_Work.SetActive(false);
 		}
 
+		Destroy (gameObject.GetComponent<Drag_Latest> ());
 	    
 
 

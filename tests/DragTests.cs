@@ -74,4 +74,33 @@ public class DragLatestTests : Host {
 		Assert.Equal (Vector3.zero, At ("popup").localScale);
 		Assert.Equal (0, Drag_Latest.counter_objects);
 	}
+
+	// Snapped with a receiver, the item stays put while the pointer drags on and lets go, and 2 s
+	// later its cleanup unlocks the others, stops its sound and puts it back under its parent.
+	[Fact]
+	public void ASnapWithAReceiverCleansUpTwoSecondsLater () {
+		GameObject items = Engine.Make ("items", 0, 0);
+		GameObject area = Engine.Make ("area", 0, -2, typeof (SpriteRenderer));
+		GameObject bowl = Engine.Make ("bowl", 0, 0, typeof (bowel_script));
+		Program.Draggable ("other", 2, 2, area, area).transform.parent = items.transform;
+		Drag_Latest item = Snapper ("item", -2, 2, area, area, bowl, "action_count");
+		item.transform.parent = items.transform;
+		item.temp = Engine.Make ("temp", 0, 0);
+		item.already_parent = items;
+		item.tool_working_sound = item.gameObject.AddComponent<AudioSource> ();
+		Engine.Press (-2, 2);
+		Engine.Move (0, -2);
+		Engine.Move (3, 3);
+		Engine.Release ();
+		Assert.Equal (new Vector3 (0, -2, 0), item.transform.position);
+		Assert.Equal (1, Drag_Latest.counter_objects);
+		Assert.Equal (1, bowl.GetComponent<bowel_script> ().counter);
+		Assert.False (At ("other").GetComponent<BoxCollider2D> ().enabled);
+		Assert.True (item.tool_working_sound.isPlaying);
+		Engine.Run (2);
+		Assert.True (At ("other").GetComponent<BoxCollider2D> ().enabled);
+		Assert.False (item.tool_working_sound.isPlaying);
+		Assert.Equal (items.transform, item.transform.parent);
+		Assert.Null (item.GetComponent<Drag_Latest> ());
+	}
 }
