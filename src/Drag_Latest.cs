@@ -211,7 +211,7 @@ public class Drag_Latest : MonoBehaviour {
 
 		if (this.gameObject.transform.name == "spoon") {
 
-			this.gameObject.transform.position = new Vector3(Mathf.Clamp (this.gameObject.transform.position.x , -0.34f, 2.48f), Mathf.Clamp (this.gameObject.transform.position.y , -1.11f, -1.59f),0);
+			this.gameObject.transform.position = new Vector3(Mathf.Clamp (this.gameObject.transform.position.x , -0.34f, 2.48f), Mathf.Clamp (this.gameObject.transform.position.y , -1.59f, -1.11f),0);
 
 		}
 

@@ -38,6 +38,10 @@ public class ToppingsTests : Host {
 		Assert.Equal (5, At ("pepper_pos").position.x, 4);
 		Assert.Equal (2.48f, At ("spoon").position.x, 4);
 		Assert.True (Shown ("indication_spoon"));
+		Engine.Press (2.48f, -1.5f);
+		Engine.Move (1, -1.3f);
+		Assert.Equal (-1.3f, At ("spoon").position.y, 4);
+		Engine.Release ();
 		DragTo ("spoon", -1, -2);
 		Assert.True (Playing ("chaat"));
 		Engine.Run (2);
