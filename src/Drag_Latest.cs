@@ -76,6 +76,8 @@ public class Drag_Latest : MonoBehaviour {
 	public static int counter_objects = 0;
 	// Set on the snap; from then on the mouse handlers do nothing.
 	bool is_fixed;
+	// Whether the pointer was inside Rects[0] on the last drag frame.
+	bool was_inside_rect;
 
 	void Start () {
 
@@ -234,8 +236,10 @@ public class Drag_Latest : MonoBehaviour {
 							if (sprite_off) {
 								sprite_off.GetComponent<SpriteRenderer> ().enabled = false;
 							}
-							if (tool_fix_sound) {
-								this.gameObject.AddComponent<AudioSource> ().playOnAwake = false;
+							if (tool_fix_sound && !was_inside_rect) {
+								if (!GetComponent<AudioSource> ()) {
+									this.gameObject.AddComponent<AudioSource> ().playOnAwake = false;
+								}
 								GetComponent<AudioSource> ().PlayOneShot (tool_fix_sound);
 							}
 
@@ -294,6 +298,7 @@ public class Drag_Latest : MonoBehaviour {
 			if (!inside_rect && animation_object) {
 				animation_object.GetComponent<Animator> ().enabled = false;
 			}
+			was_inside_rect = inside_rect;
 		}
 		if (ActionMoveEvent != null) {
 			ActionMoveEvent ();
