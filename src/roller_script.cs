@@ -41,9 +41,9 @@ public class roller_script : MonoBehaviour {
 	}
 	IEnumerator on_complete(){
 		yield return new WaitForSeconds (2f);
-		Destroy(GameObject.Find ("cutter"));
 		iTween.MoveTo ( GameObject.Find ("cutter"), iTween.Hash ( "x", -8f, "time", 1f, "easetype", iTween.EaseType.easeOutElastic ));
 		yield return new WaitForSeconds (1f);
+		Destroy(GameObject.Find ("cutter"));
 		iTween.MoveTo ( GameObject.Find ("griddle"), iTween.Hash ( "x", -1f, "time", 1f, "easetype", iTween.EaseType.easeOutElastic ));
 		GameObject.Find ("indication22").GetComponent<SpriteRenderer> ().enabled = true;
 		yield return new WaitForSeconds (1f);
