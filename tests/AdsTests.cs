@@ -8,7 +8,7 @@ public class AdsTests : Host {
 		return Engine.Make (name, 0, 0, typeof (ShowAdsss)).GetComponent<ShowAdsss> ();
 	}
 
-	// Job 10: the top-left banner, then the first flagged position or hide; on the next frame the
+	// The top-left banner, then the first flagged position or hide; on the next frame the
 	// Unity ad and the interstitial; 2 s later the next interstitial is requested.
 	[Fact]
 	public void BannersFirstThenTheFlaggedAdsThenTheNextInterstitial () {

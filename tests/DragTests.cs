@@ -11,7 +11,7 @@ public class DragTests : Host {
 		return item.GetComponent<Drag> ();
 	}
 
-	// Job 13: a press lifts the item and locks its siblings, it follows the pointer, and the
+	// A press lifts the item and locks its siblings, it follows the pointer, and the
 	// release puts it back, shrinks its shadow and unlocks the siblings.
 	[Fact]
 	public void APlainDragLiftsFollowsAndComesBack () {

@@ -3,7 +3,7 @@ using Xunit;
 
 public class EatingTests : Host {
 
-	// Job 8: each filled shell dragged to the mouth is eaten; after six, the stars and back button.
+	// Each filled shell dragged to the mouth is eaten; after six, the stars and back button.
 	[Fact]
 	public void SixFilledShellsAreEatenThenTheStarsCome () {
 		GameObject face = Engine.Make ("face", 0, 0, typeof (eating_script), typeof (Animator));

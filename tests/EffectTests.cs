@@ -3,7 +3,7 @@ using Xunit;
 
 public class EffectTests : Host {
 
-	// Job 12: the arrows bob and come back, the jelly squashes and stretches, and a dragged item
+	// The arrows bob and come back, the jelly squashes and stretches, and a dragged item
 	// moves its arrow to the next place on press and to its own on release.
 	[Fact]
 	public void ArrowsBobTheJellyBouncesAndTheDragArrowFollows () {

@@ -3,7 +3,7 @@ using Xunit;
 
 public class FillingTests : Host {
 
-	// Job 7: six shells are cracked, then filled, then powdered; the filling waits for the cracks.
+	// Six shells are cracked, then filled, then powdered; the filling waits for the cracks.
 	[Fact]
 	public void ShellsAreCrackedFilledAndPowdered () {
 		GameObject scene = Engine.Make ("scene", 0, 0, typeof (filling_scene));

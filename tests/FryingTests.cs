@@ -9,7 +9,7 @@ public class FryingTests : Host {
 		Engine.Run (0.35f);
 	}
 
-	// Job 5: oil fills the pan, six puris fry, and the spatula lays them on the plate in order.
+	// Oil fills the pan, six puris fry, and the spatula lays them on the plate in order.
 	[Fact]
 	public void OilIsPouredSixPurisFryAndTheSpatulaPlatesThem () {
 		GameObject scene = Engine.Make ("scene", 0, 0, typeof (cooking_script));

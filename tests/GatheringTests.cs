@@ -3,7 +3,7 @@ using Xunit;
 
 public class GatheringTests : Host {
 
-	// Job 2: ingredients snap into the bowl; after the fifth, Yeyy, then the stars and buttons.
+	// Ingredients snap into the bowl; after the fifth, Yeyy, then the stars and buttons.
 	[Fact]
 	public void FiveIngredientsSnapIntoTheBowlThenTheButtonsCome () {
 		Program.Gathering ();

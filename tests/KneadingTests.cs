@@ -3,7 +3,7 @@ using Xunit;
 
 public class KneadingTests : Host {
 
-	// Job 3: each ingredient pours into the bowl and lifts the drag lock; then the blender mixes.
+	// Each ingredient pours into the bowl and lifts the drag lock; then the blender mixes.
 	[Fact]
 	public void FiveIngredientsPourThenTheBlenderMixes () {
 		GameObject bowl = Engine.Make ("bowl", 0, 0, typeof (bowel_script));

@@ -3,7 +3,7 @@ using Xunit;
 
 public class MenuTests : Host {
 
-	// Job 1: Play loads 2_Scene, More games opens the store, the Play button rocks to -30 and back.
+	// Play loads 2_Scene, More games opens the store, the Play button rocks to -30 and back.
 	[Fact]
 	public void PlayLoadsTheFirstStepAndMoreGamesOpensTheStore () {
 		GameObject menu = Program.Menu ();
@@ -20,7 +20,7 @@ public class MenuTests : Host {
 		Assert.False (menu);
 	}
 
-	// Job 11: the music object and its sound outlive a scene load; the rest of the scene does not.
+	// The music object and its sound outlive a scene load; the rest of the scene does not.
 	[Fact]
 	public void MusicCarriesOnAcrossASceneLoad () {
 		GameObject music = Engine.Make ("music", 0, 0, typeof (AudioSource), typeof (BgSoundScript));

@@ -8,7 +8,7 @@ public class NavigationTests : Host {
 	const string ITunes = "https://itunes.apple.com/us/developer/sample-developer/id0000000000";
 	const string Apps = "https://apps.example/developer/sample-studio/id0000000000";
 
-	// Job 9: settings turns its own button off and pops home, replay and more games 0.3 s apart.
+	// Settings turns its own button off and pops home, replay and more games 0.3 s apart.
 	[Fact]
 	public void SettingsPopsHomeReplayAndMoreGamesInTurn () {
 		GameObject scene = Engine.Make ("scene", 0, 0, typeof (cooking_script));
@@ -26,7 +26,7 @@ public class NavigationTests : Host {
 		Assert.Equal (1, At ("more_games").localScale.y, 4);
 	}
 
-	// Job 9: each scene button loads the scene its script names, or opens its address, and clears
+	// Each scene button loads the scene its script names, or opens its address, and clears
 	// the counters that script clears.
 	[Theory]
 	[InlineData (typeof (Main_script), "play_act", "2_Scene", "")]

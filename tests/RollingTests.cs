@@ -8,7 +8,7 @@ public class RollingTests : Host {
 		Engine.Run (2.5f);
 	}
 
-	// Job 4: the dough is rolled, cut six times with the cutter, and the pieces go on the griddle.
+	// The dough is rolled, cut six times with the cutter, and the pieces go on the griddle.
 	[Fact]
 	public void TheDoughIsRolledCutAndTheGriddleFilled () {
 		GameObject scene = Engine.Make ("scene", 0, 0, typeof (roller_script));

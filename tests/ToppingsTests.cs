@@ -3,7 +3,7 @@ using Xunit;
 
 public class ToppingsTests : Host {
 
-	// Job 6: four plates empty into their bowls in turn, then the pepper and the spoon.
+	// Four plates empty into their bowls in turn, then the pepper and the spoon.
 	[Fact]
 	public void FourToppingsThenPepperAndTheSpoonDressTheDish () {
 		GameObject scene = Engine.Make ("scene", 0, 0, typeof (vegs_script));
