@@ -279,7 +279,7 @@ public class Drag_Latest : MonoBehaviour {
 
 								if (fixed_Particles) {
 
-									GameObject lightning = Instantiate (fixed_Particles, this.gameObject.transform.position, Quaternion.identity);
+									Instantiate (fixed_Particles, this.gameObject.transform.position, Quaternion.identity);
 
 								}
 								if (fixed_object_parent) {
