@@ -13,8 +13,8 @@ public class ShowAdsss : MonoBehaviour {
 	public bool unity;
 	// Use this for initialization
 	void Start () {
-		// An Invoke delay of 0 still runs ShowAdssss on a later frame, after Start finishes.
-		Invoke("ShowAdssss",0.0f);
+		// An Invoke delay of 0 still runs ShowAds on a later frame, after Start finishes.
+		Invoke("ShowAds",0.0f);
 		 	// A top-left banner is always requested first. After that, only the first true
 		 	// position flag applies.
 		 	DorbeVan.ShowAddBanner (DorbeVan.TeldetixAdPostion.TopLeft);
@@ -42,7 +42,7 @@ public class ShowAdsss : MonoBehaviour {
 		}
 	}
 	
-	private void ShowAdssss() {
+	private void ShowAds() {
 
 		if (unity) {
 			DorbeVan.ShowUnityAd ();
@@ -52,11 +52,11 @@ public class ShowAdsss : MonoBehaviour {
 			AdmobScript.instance.showInterstitial ();
 		}
 		// Requests the next interstitial 2 s after showing one, so a later screen has one ready.
-		Invoke ("ShowAdssss1", 2.0f);
+		Invoke ("RequestInterstitial", 2.0f);
 	
 	}
 
-	private void ShowAdssss1() {
+	private void RequestInterstitial() {
 		AdmobScript.instance.RequestInterstitial ();
 	}
 
